@@ -1,0 +1,75 @@
+using UnityEngine;
+
+/// <summary>
+/// Pickable stick that adds Value wood to the "wood_resouces" PlayerPrefs total when the player
+/// presses E while aiming at it within range.
+/// </summary>
+public class Stick : MonoBehaviour
+{
+    public bool canBePicked;
+    public Player playerScript;
+
+    public GameObject Canvas;
+    public GameObject thePlayer;
+
+    public int Value = 5;
+
+    public float AddHp = 10;
+    void Start()
+    {
+        // Requires an object named "Player" in the scene; Find returns null otherwise and the next
+        // line throws.
+        thePlayer = GameObject.Find("Player");
+        playerScript = thePlayer.GetComponent<Player>();
+        Canvas.SetActive(false);
+    }
+
+    void Update()
+    {
+        float d = Vector3.Distance(thePlayer.transform.position, transform.position);
+        // GetKey fires every held frame, but Destroy removes the stick after this frame, so one
+        // pickup adds Value once.
+        if(d < 6 && canBePicked && Input.GetKey("e"))
+        {
+            PlayerPrefs.SetInt("wood_resouces", PlayerPrefs.GetInt("wood_resouces") + Value);
+            Destroy(gameObject);
+        }
+
+        // Sticks more than 60 units from the player are removed.
+        if(d > 60)
+        {
+            Destroy(gameObject);
+        }
+        lookAtCamera();
+    }
+
+    void lookAtCamera()
+    {
+        Vector3 myVector = thePlayer.transform.rotation.eulerAngles;
+        myVector = new Vector3(myVector.x, myVector.y, myVector.z); ;
+        Canvas.transform.rotation = Quaternion.Euler(myVector);
+    }
+
+
+    /// <summary>
+    /// Only the "Mouse" tagged collider enables pickup and shows the label.
+    /// </summary>
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Mouse")
+        {
+            Canvas.SetActive(true);
+            canBePicked = true;
+        }
+    }
+
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.gameObject.tag == "Mouse")
+        {
+            Canvas.SetActive(false);
+            canBePicked = false;
+        }
+    }
+
+}
