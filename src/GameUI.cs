@@ -54,6 +54,9 @@ public class GameUI : MonoBehaviour
 
     public void GoMenu()
     {
+        // The pause menu froze time, and the menu scene keeps the time scale: it starts running.
+        menu.SetActive(false);
+        Time.timeScale = 1;
         SceneManager.LoadScene("menu");
     }
     

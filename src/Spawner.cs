@@ -217,7 +217,7 @@ public class Spawner : MonoBehaviour
 
         Instantiate(rock, position, Quaternion.identity);
 
-        Debug.Log("generated tree at " + position + " Pp: " + player.transform.position);
+        Debug.Log("generated rock at " + position + " Pp: " + player.transform.position);
     }
 
     void spawnIron()
