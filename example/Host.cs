@@ -102,7 +102,7 @@ public static class Host
         var player = GameObject.Find("Player");
         if (player)
         {
-            Console.WriteLine("player: hp " + player.GetComponent<Player>().hp + ", position " + player.transform.position + ", view " + player.transform.rotation.eulerAngles);
+            Console.WriteLine("player: hp " + player.GetComponent<Player>().hp + ", position " + player.transform.position + ", view " + player.transform.rotation.eulerAngles + ", cursor " + (Screen.lockCursor ? "locked" : "free"));
         }
         Console.WriteLine("saved: " + string.Join(", ", Engine.Prefs.Select(p => p.Key + " " + p.Value)));
         foreach (var screen in Engine.Objects.Where(o => o.tag == "Screen" && o.activeInHierarchy))

@@ -331,6 +331,7 @@ public class JobTests
         Assert.True(Named("BossText").activeSelf);
         Assert.Null(GameObject.Find("BossSpawner"));
 
+        PlayerTests.ClearAround();
         boss.transform.position = new Vector3(0, 0, 6);
         Play("look 0 -2", "wait 7");
         Assert.InRange(player.hp, 76, 94);

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -11,7 +12,19 @@ public class PlayerTests
         Host.Start();
         Host.Command("click Play");
         Host.Command("wait 3");
+        ClearAround();
         return GameObject.Find("Player").GetComponent<Player>();
+    }
+
+    // Takes away what the random world or the timed spawns put near the player, so that nothing
+    // stands in the view's way.
+    internal static void ClearAround()
+    {
+        var player = GameObject.Find("Player");
+        foreach (var o in Engine.Objects.Where(o => o.name.EndsWith("(Clone)") && Vector3.Distance(o.transform.position, player.transform.position) < 20))
+        {
+            Object.Destroy(o);
+        }
     }
 
     [Fact]

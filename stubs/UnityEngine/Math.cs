@@ -105,7 +105,6 @@ namespace UnityEngine
 
     public enum Space
     {
-        World,
         Self
     }
 
