@@ -196,11 +196,7 @@ public class JobTests
     {
         var player = PlayerTests.StartGame();
         Play("look 0 -2");
-        var rewards = new (GameObject prefab, string key)[]
-        {
-            (Spawner.stickPrefab, "wood_resouces"), (Spawner.mrockPrefab, "rock_resouces"), (Spawner.jumpPlantPrefab, "boost_jump"), (Spawner.rasberryPrefab, null)
-        };
-        foreach (var (prefab, key) in rewards)
+        foreach (var prefab in new[] { Spawner.stickPrefab, Spawner.mrockPrefab, Spawner.jumpPlantPrefab, Spawner.rasberryPrefab })
         {
             var item = Place(prefab, 0, 3);
             Play("wait 0.1", "hold E 0.1");
