@@ -292,7 +292,10 @@ namespace UnityEngine
                     found = true;
                 }
             }
-            hit.point = ray.origin + ray.direction * best;
+            if (found)
+            {
+                hit.point = ray.origin + ray.direction * best;
+            }
             return found;
         }
 
