@@ -86,8 +86,7 @@ namespace UnityEngine
 
         static float Degrees(double radians)
         {
-            float degrees = (float)(radians * 180 / Math.PI);
-            return degrees < 0 ? degrees + 360 : degrees;
+            return (float)(radians * 180 / Math.PI + 360) % 360;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
