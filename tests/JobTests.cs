@@ -72,11 +72,16 @@ public class JobTests
     public void TheWorldIsGeneratedBehindTheLoadingScreen()
     {
         Host.Start();
+        var console = System.Console.Out;
+        var log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
         Play("click Play", "wait 0.1");
         var status = Named("Status").GetComponent<Text>().text;
         Assert.NotEqual("2010 / 2010", status);
         Assert.EndsWith(" / 2010", status);
         Play("wait 1");
+        System.Console.SetOut(console);
+        Assert.Equal(500, log.ToString().Split('\n').Count(line => line.StartsWith("generated rock at")));
         Assert.Equal("2010 / 2010", Named("Status").GetComponent<Text>().text);
         Assert.Equal("100%", Named("Percent").GetComponent<Text>().text);
         Assert.Equal(1f, Named("Slider").GetComponent<Slider>().value);
