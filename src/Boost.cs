@@ -47,9 +47,7 @@ public class Boost : MonoBehaviour
     void lookAtCamera()
     {
         // The label copies the player's rotation so it faces the same way as the view.
-        var camPositionValue = thePlayer.transform.rotation.eulerAngles;
-        camPositionValue = new Vector3(camPositionValue.x, camPositionValue.y, camPositionValue.z);
-        Canvas.transform.rotation = Quaternion.Euler(camPositionValue);
+        Canvas.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
     }
 
     /// <summary>

@@ -62,9 +62,7 @@ public class Iron : MonoBehaviour
 
 
         // The label canvas copies the player's rotation so it faces the camera.
-        Vector3 rot = thePlayer.transform.rotation.eulerAngles;
-        rot = new Vector3(rot.x, rot.y, rot.z);
-        cnv.transform.rotation = Quaternion.Euler(rot);
+        cnv.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
 
         hpTxt.text = hp.ToString() + " / " + maxHp.ToString();
     }

@@ -49,9 +49,7 @@ public class MiniRock : MonoBehaviour
 
     void lookAtCamera()
     {
-        Vector3 rot = thePlayer.transform.rotation.eulerAngles;
-        rot = new Vector3(rot.x, rot.y, rot.z);
-        Canvas.transform.rotation = Quaternion.Euler(rot);
+        Canvas.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
     }
 
     /// <summary>

@@ -48,9 +48,7 @@ public class Rasberry : MonoBehaviour
 
     void lookAtCamera()
     {
-        Vector3 rot = thePlayer.transform.rotation.eulerAngles;
-        rot = new Vector3(rot.x, rot.y, rot.z);
-        Canvas.transform.rotation = Quaternion.Euler(rot);
+        Canvas.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
     }
 
     void OnTriggerEnter(Collider other)

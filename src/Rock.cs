@@ -62,9 +62,7 @@ public class Rock : MonoBehaviour
         
 
         // Keeps the hp label turned toward the player.
-        Vector3 rot = thePlayer.transform.rotation.eulerAngles;
-        rot = new Vector3(rot.x, rot.y, rot.z);
-        cnv.transform.rotation = Quaternion.Euler(rot);
+        cnv.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
         
         hpTxt.text = hp.ToString() + " / " + maxHp.ToString();
     }

@@ -45,9 +45,7 @@ public class Stick : MonoBehaviour
 
     void lookAtCamera()
     {
-        Vector3 myVector = thePlayer.transform.rotation.eulerAngles;
-        myVector = new Vector3(myVector.x, myVector.y, myVector.z); ;
-        Canvas.transform.rotation = Quaternion.Euler(myVector);
+        Canvas.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
     }
 
 

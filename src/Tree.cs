@@ -52,9 +52,7 @@ public class Tree : MonoBehaviour
             Destroy(gameObject);
         }
         // Copies the player's rotation onto the label so it faces the same way as the view.
-        Vector3 myVector = thePlayer.transform.rotation.eulerAngles;
-        myVector = new Vector3(myVector.x, myVector.y, myVector.z); ;
-        cnv.transform.rotation = Quaternion.Euler(myVector);
+        cnv.transform.rotation = Quaternion.Euler(thePlayer.transform.rotation.eulerAngles);
 
         hpTxt.text = hp.ToString() + " / " + maxHp.ToString();
     }
