@@ -8,7 +8,6 @@ public class Bulid : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Vector3 playerPositon = this.gameObject.transform.position;
     }
 
     // Update is called once per frame

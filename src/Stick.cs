@@ -26,17 +26,17 @@ public class Stick : MonoBehaviour
 
     void Update()
     {
-        float d = Vector3.Distance(thePlayer.transform.position, transform.position);
+        float distance = Vector3.Distance(thePlayer.transform.position, transform.position);
         // GetKey fires every held frame, but Destroy removes the stick after this frame, so one
         // pickup adds Value once.
-        if(d < 6 && canBePicked && Input.GetKey("e"))
+        if(distance < 6 && canBePicked && Input.GetKey("e"))
         {
             PlayerPrefs.SetInt("wood_resouces", PlayerPrefs.GetInt("wood_resouces") + Value);
             Destroy(gameObject);
         }
 
         // Sticks more than 60 units from the player are removed.
-        if(d > 60)
+        if(distance > 60)
         {
             Destroy(gameObject);
         }
