@@ -15,14 +15,14 @@ public class Tutorial : MonoBehaviour
     public int tutorialLevel;
     void Start()
     {
-        StartCoroutine(startTurorial());
+        StartCoroutine(startTutorial());
     }
     public void runTutorial()
     {
-        StartCoroutine(startTurorial());
+        StartCoroutine(startTutorial());
     }
 
-    IEnumerator startTurorial()
+    IEnumerator startTutorial()
     {
 
         // The text is read after this delay, so it shows the level set in Update after the
@@ -70,13 +70,13 @@ public class Tutorial : MonoBehaviour
     {
         if (Input.GetAxis("Mouse X") > 0 && tutorialLevel == 1)
         {
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
             tutorialAnimator.Play("Tutorial_Done");
             tutorialLevel = 2;
         }
         if (Input.GetKeyUp(KeyCode.W) && tutorialLevel == 2)
         {
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
             tutorialAnimator.Play("Tutorial_Done");
             tutorialLevel = 3;
         }
@@ -84,13 +84,13 @@ public class Tutorial : MonoBehaviour
         // two sticks at 5 do not.
         if (PlayerPrefs.GetInt("wood_resouces") > 11 && tutorialLevel == 3)
         {
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
             tutorialAnimator.Play("Tutorial_Done");
             tutorialLevel = 4;
         }
         if (Input.GetKeyUp(KeyCode.Tab) && tutorialLevel == 4)
         {
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
             tutorialAnimator.Play("Tutorial_Done");
             tutorialLevel = 5;
         }
@@ -98,13 +98,13 @@ public class Tutorial : MonoBehaviour
         if (Input.GetMouseButtonUp(0) && tutorialLevel == 5)
         {
 
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
             tutorialAnimator.Play("Tutorial_Done");
             tutorialLevel = 6;
         }
         else if (Input.GetMouseButtonUp(0) && tutorialLevel == 6)
         {
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
             tutorialAnimator.Play("Tutorial_Done");
             tutorialLevel = 7;
         }
@@ -113,7 +113,7 @@ public class Tutorial : MonoBehaviour
         if (tutorialLevel == 7)
         {
             tutorialAnimator.Play("Tutorial_Done");
-            StartCoroutine(startTurorial());
+            StartCoroutine(startTutorial());
         }
        
     }
